@@ -390,6 +390,9 @@ public class AdsController : MonoBehaviour {
 		become_active.SetAd("admob", 2, 0);
 		become_active.SortAds();
 		
+		game_over.SetAd("admob", 2, 0);
+		game_over.SortAds();
+		
 		videoPlacement.SetAd("chartboost", 2, 0);
 		videoPlacement.SortAds();
 		

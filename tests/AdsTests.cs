@@ -1,0 +1,99 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class AdsTests {
+
+	const string Ranked = @"{""main_menu"": {""interstitials"": {""heyzap"": {""showtimes"": 1, ""priority"": 2},
+		""chartboost"": {""showtimes"": 1, ""priority"": 1}, ""admob"": {""showtimes"": 1, ""priority"": 0},
+		""playhaven"": {""showtimes"": 1, ""priority"": 3}, ""frequency"": 1}},
+		""pause_menu"": {""interstitials"": {""admob"": {""showtimes"": 1, ""priority"": 1}, ""frequency"": 2}},
+		""become_active"": {""banners"": {}},
+		""video"": {""chartboost"": {""showtimes"": 1, ""priority"": 1}, ""heyzap"": {""showtimes"": 1, ""priority"": 2},
+		""tapjoy"": {""showtimes"": 1, ""priority"": 3}, ""unityads"": {""showtimes"": 1, ""priority"": 4},
+		""vungle"": {""showtimes"": 1, ""priority"": 5}, ""adcolony"": {""showtimes"": 1, ""priority"": 6}}}";
+
+	[Fact]
+	public void AdConfigRanksServedNetworksOrFallsBack() {
+		Game.Start(Ranked);
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Contains("Downloading json Done", Game.Log);
+		Assert.Equal("chartboost", AdsController.main_menu.GetAd());
+		Assert.Equal("heyzap", AdsController.main_menu.getNextAd("chartboost"));
+		Assert.Equal("playhaven", AdsController.main_menu.getNextAd("heyzap"));
+		Assert.Equal("", AdsController.main_menu.getNextAd("playhaven"));
+		// A placement, its "interstitials" or its "banners" missing: admob.
+		Assert.Equal("admob", AdsController.game_over.GetAd());
+		Assert.Equal("admob", AdsController.main_menu_banner.GetAd());
+		Assert.Equal("admob", AdsController.become_active.GetAd());
+
+		Game.Start(null);
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Contains("500 Internal Server Error", Game.Log);
+		Assert.Equal("admob", AdsController.game_over.GetAd());
+		Assert.True(AdsController.instance.ShowVideo());
+		Assert.Contains("Chartboost: showRewardedVideo", Game.Log);
+	}
+
+	[Fact]
+	public void InterstitialShowsTopRankedAndFallsThroughTheOrder() {
+		Game.Start(Ranked);
+		AdsController.instance.ShowAd(AdsController.main_menu);
+		Assert.Equal(1, Game.Count("Chartboost: showInterstitial"));
+		Assert.Equal(0, Game.Count("HeyZap: interstitial show"));
+
+		// Bought ad removal shows nothing and leaves the frequency count alone.
+		GameManager.instance.removeAds = true;
+		AdsController.instance.ShowAd(AdsController.pause_menu);
+		GameManager.instance.removeAds = false;
+		AdsController.instance.ShowAd(AdsController.pause_menu);
+		Assert.Equal(0, Game.Count("AdMob: requestInterstital"));
+		AdsController.instance.ShowAd(AdsController.pause_menu);
+		Assert.Equal(1, Game.Count("AdMob: requestInterstital"));
+		Assert.Contains("AdMob: displayInterstital", Game.Log);
+
+		Chartboost.noAd = HeyzapAds.noAd = PlayHaven.noAd = true;
+		AdsController.instance.ShowAd(AdsController.main_menu);
+		Assert.Equal(2, Game.Count("HeyZap: interstitial show") + Game.Count("PlayHaven: showContent"));
+		Assert.EndsWith("AdManager: playhaven Not available. Getting next ad: " + Environment.NewLine, Game.Log);
+	}
+
+	[Fact]
+	public void RewardedVideoTriesEachNetworkInRankOrder() {
+		Game.Start(Ranked);
+		string[] shown = { "Chartboost: showRewardedVideo", "HeyZap: video show", "TapJoy: showVideo",
+			"UnityAds: show", "Vungle: playAd", "AdColony: ShowVideoAd YOUR_ADCOLONY_ANDROID_ZONE_ID" };
+		Action[] noAd = { () => Chartboost.noAd = true, () => HeyzapAds.noAd = true, () => TapJoy.noAd = true,
+			() => UnityAds.noAd = true, () => Vungle.noAd = true, () => AdColony.noAd = true };
+		for(int i = 0; i < shown.Length; i++) {
+			Assert.True(AdsController.instance.ShowVideo());
+			Assert.Equal(1, Game.Count(shown[i]));
+			noAd[i]();
+		}
+		Assert.False(AdsController.instance.ShowVideo());
+		// HeyZap fetches its next video after a show.
+		Assert.Equal(2, Game.Count("HeyZap: video fetch"));
+	}
+
+	[Fact]
+	public void BannerIsCreatedOnceAndDestroyedOnHideAndLevelLoad() {
+		Game.Start("{}");
+		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
+		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
+		Assert.Equal(1, Game.Count("AdMob: createBanner"));
+		AdMobController.instance.HideBanner();
+		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
+		Assert.Equal(2, Game.Count("AdMob: createBanner"));
+		Application.LoadLevel(1);
+		Assert.Equal(3, Game.Count("AdMob: destroyBanner"));
+		GameManager.instance.removeAds = true;
+		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
+		Assert.Equal(2, Game.Count("AdMob: createBanner"));
+	}
+
+	[Fact]
+	public void AnalyticsSessionStartsWithTheAndroidKey() {
+		Game.Start("{}");
+		Assert.Contains("Flurry: onStartSession YOUR_FLURRY_ANDROID_KEY", Game.Log);
+	}
+}
