@@ -1,4 +1,5 @@
 // Plays Unity's part: builds what scenes 0 and 1 would hold and runs their frames in game time.
+using System.Collections;
 using UnityEngine;
 
 public static class Example {
@@ -7,16 +8,21 @@ public static class Example {
 
 	public static void Main() {
 		StartGame();
-		Planes();
+		AirPlaneManager planes = Planes();
 		GameObject rotor = new GameObject("Rotor");
 		rotor.SetActive(false);
 		rotor.AddComponent<RotateRottotor>().rotateAroundZ = true;
 		rotor.SetActive(true);
 		RateDialog();
 
-		// Long enough for the plane spawner to fire at least twice.
+		// Long enough for the plane spawner to fire at least twice; each spawn lays a new path.
+		IEnumerable path = null;
 		for(int i = 0; i < 90 / frame; i++) {
 			Engine.Frame(frame);
+			if(planes.path != path) {
+				path = planes.path;
+				Debug.Log("Example: a plane took off at " + (i * frame).ToString("F1") + " s");
+			}
 		}
 		Debug.Log("Example: 90 s of scene 1 run");
 	}
@@ -35,8 +41,11 @@ public static class Example {
 		manager.AddComponent<UnityAdsController>();
 		manager.AddComponent<VungleController>();
 		manager.AddComponent<FlurryController>();
-		while(Application.loadedLevel != 1) {
+		// Frames keep pace with the clock while the config downloads, as on a device.
+		for(int i = 0; Application.loadedLevel != 1; i++) {
+			if(i == 600) { throw new System.TimeoutException("Level 1 did not load in 20 s"); }
 			Engine.Frame(frame);
+			System.Threading.Thread.Sleep(33);
 		}
 	}
 
