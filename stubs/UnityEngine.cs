@@ -131,7 +131,7 @@ namespace UnityEngine {
 		public static void Frame(float deltaTime) {
 			Time.deltaTime = deltaTime;
 			time += deltaTime;
-			foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started)) {
+			foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started && Live(b))) {
 				behaviour.started = true;
 				Send(behaviour, "Start");
 			}

@@ -92,8 +92,15 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void AnalyticsSessionStartsWithTheAndroidKey() {
+	public void NetworksAndAnalyticsStartWithTheirAndroidKeys() {
 		Game.Start("{}");
-		Assert.Contains("Flurry: onStartSession YOUR_FLURRY_ANDROID_KEY", Game.Log);
+		foreach(string start in new[] { "Flurry: onStartSession YOUR_FLURRY_ANDROID_KEY", "HeyZap: start YOUR_HEYZAP_PUBLISHER_ID",
+			"AdColony: Configure 1.0 YOUR_ADCOLONY_ANDROID_APP_ID YOUR_ADCOLONY_ANDROID_ZONE_ID",
+			"Chartboost: init YOUR_CHARTBOOST_ANDROID_ID YOUR_CHARTBOOST_ANDROID_SIGNATURE",
+			"PlayHaven: init YOUR_PLAYHAVEN_ANDROID_TOKEN YOUR_PLAYHAVEN_ANDROID_SECRET",
+			"TapJoy: connect YOUR_TAPJOY_ANDROID_ID YOUR_TAPJOY_ANDROID_SECRET",
+			"UnityAds: initialize YOUR_UNITYADS_ANDROID_GAME_ID", "Vungle: init YOUR_VUNGLE_ANDROID_ID" }) {
+			Assert.Equal(1, Game.Count(start));
+		}
 	}
 }

@@ -24,25 +24,23 @@ public static class Game {
 	static StringWriter log;
 
 	static Game() {
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		HttpListener listener = new HttpListener();
-		listener.Prefixes.Add("http://+:" + port + "/");
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		new Thread(() => {
 			while(true) {
-				HttpListenerContext context = listener.GetContext();
-				string url = context.Request.RawUrl;
-				lock(requests) requests.Add(url);
-				byte[] body = Encoding.UTF8.GetBytes(url.EndsWith(".json") ? config ?? "" : "");
-				if(url.EndsWith(".json") && config == null) context.Response.StatusCode = 500;
-				context.Response.OutputStream.Write(body);
-				context.Response.Close();
+				using(TcpClient client = listener.AcceptTcpClient()) {
+					StreamReader reader = new StreamReader(client.GetStream());
+					string url = reader.ReadLine().Split(' ')[1];
+					while(reader.ReadLine() != "") { }
+					lock(requests) requests.Add(url);
+					string status = url.EndsWith(".json") && config == null ? "500 Internal Server Error" : "200 OK";
+					byte[] body = Encoding.UTF8.GetBytes(url.EndsWith(".json") ? config ?? "" : "");
+					client.GetStream().Write(Encoding.UTF8.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + body.Length
+						+ "\r\nConnection: close\r\n\r\n").Concat(body).ToArray());
+				}
 			}
 		}) { IsBackground = true }.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+		HttpClient.DefaultProxy = new WebProxy("http://" + listener.LocalEndpoint);
 	}
 
 	// A new start of the game with every network having ads and an empty log.
