@@ -300,8 +300,6 @@ namespace UnityEngine {
 			currentVelocity = (currentVelocity - pull * omega) * decay;
 			return target + (change + pull) * decay;
 		}
-
-		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
 	public struct Quaternion {
