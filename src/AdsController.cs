@@ -214,9 +214,9 @@ public class AdsController : MonoBehaviour {
 			{
 				SetBackupAds();
 				
-				break;
+				yield break;
 			}
-			else yield return www;
+			else yield return null;
 		}
 		
 		jsonString = www.text;
@@ -321,7 +321,7 @@ public class AdsController : MonoBehaviour {
 	}
 	
 	private void decodeAd(string adname, JSONObject json, AdPlacement place) {
-		if (!json.GetField (adname).IsNull) {
+		if (json.HasField (adname) && !json.GetField (adname).IsNull) {
 			int showTimes = (int)json.GetField(adname).GetField("showtimes").n;
 			int priority = (int)json.GetField(adname).GetField("priority").n;
 			// A priority of 0 or less leaves the network out of this placement.
@@ -377,8 +377,8 @@ public class AdsController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Fallback used on timeout or download error: interstitials go to "admob" and video to
-	/// "chartboost", all at priority 0. It then marks the config as settled and starts loadGame.
+	/// Fallback used on timeout or download error: interstitials and banners go to "admob" and video
+	/// to "chartboost", all at priority 0. It then marks the config as settled and starts loadGame.
 	/// </summary>
 	private void SetBackupAds() {
 		main_menu.SetAd("admob", 2, 0);
@@ -395,6 +395,18 @@ public class AdsController : MonoBehaviour {
 		
 		videoPlacement.SetAd("chartboost", 2, 0);
 		videoPlacement.SortAds();
+		
+		main_menu_banner.SetAd("admob", 2, 0);
+		main_menu_banner.SortAds();
+		
+		pause_menu_banner.SetAd("admob", 2, 0);
+		pause_menu_banner.SortAds();
+		
+		become_active_banner.SetAd("admob", 2, 0);
+		become_active_banner.SortAds();
+		
+		game_over_banner.SetAd("admob", 2, 0);
+		game_over_banner.SortAds();
 		
 		downloaded = true;
 		

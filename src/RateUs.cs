@@ -205,9 +205,8 @@ public class RateUs : MonoBehaviour {
 		float result = -1;
 		string osVersion = UnityEngine.SystemInfo.operatingSystem;
 		osVersion = osVersion.Replace("iPhone OS ", string.Empty);
-		// Only the first character is parsed, so "10.2" yields 1; if parsing fails the result is
-		// 0.
-		float.TryParse(osVersion.Substring(0,1), out result);
+		// Only the major version is parsed, so "10.2" yields 10; if parsing fails the result is 0.
+		float.TryParse(osVersion.Split('.')[0], out result);
 
 		return result;
 	}
@@ -226,7 +225,10 @@ public class RateUs : MonoBehaviour {
 		DialogManager.Instance.ShowSelectDialog("Rate us", "Please support us by rating the game in the store ?", delegate (bool result) {
 
 			if (result){
-				OpenAndroidRate();
+				if (Application.platform == RuntimePlatform.IPhonePlayer)
+					OpenItunesRate();
+				else
+					OpenAndroidRate();
 				Close ();
 			}
 			else

@@ -48,9 +48,9 @@ public class RotateRottotor : MonoBehaviour
     void Update()
     {
         _transform.localRotation *= Quaternion.Euler(
-            (rotationSpeed + 1000 * Time.deltaTime) * rotateAroundX_notBool,
-            (rotationSpeed + 1000 * Time.deltaTime) * rotateAroundY_notBool,
-            (rotationSpeed + 1000 * Time.deltaTime) * rotateAroundZ_notBool
+            (rotationSpeed * Time.deltaTime) * rotateAroundX_notBool,
+            (rotationSpeed * Time.deltaTime) * rotateAroundY_notBool,
+            (rotationSpeed * Time.deltaTime) * rotateAroundZ_notBool
         );
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the JSONObject library: a JSON tree read with System.Text.Json. A missing field, any
-// field of what is no object, and text that doesn't parse give a NULL JSONObject.
+// Stand-in for the JSONObject library: a JSON tree read with System.Text.Json. As in the library, a
+// missing field and any field of what is no object give null; text that doesn't parse gives a NULL
+// JSONObject.
 using System.Collections.Generic;
 using System.Text.Json;
 
@@ -64,6 +65,6 @@ public class JSONObject {
 
 	public JSONObject GetField(string name) {
 		int index = keys.IndexOf(name);
-		return index < 0 ? new JSONObject() : list[index];
+		return index < 0 ? null : list[index];
 	}
 }

@@ -181,6 +181,8 @@ namespace UnityEngine {
 	public static class Application {
 		public static int loadedLevel;
 		public static bool isPlaying = true;
+		// The device the game runs on.
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 
 		// What DontDestroyOnLoad did not keep leaves the scene; the kept behaviours hear of the load.
 		public static void LoadLevel(int index) {
@@ -193,6 +195,8 @@ namespace UnityEngine {
 		// The device would open the page.
 		public static void OpenURL(string url) => Debug.Log("Application: OpenURL " + url);
 	}
+
+	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public class WWW {
 		public string text = "", error;

@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -6,12 +9,12 @@ public class AdsTests {
 
 	const string Ranked = @"{""main_menu"": {""interstitials"": {""heyzap"": {""showtimes"": 1, ""priority"": 2},
 		""chartboost"": {""showtimes"": 1, ""priority"": 1}, ""admob"": {""showtimes"": 1, ""priority"": 0},
-		""playhaven"": {""showtimes"": 1, ""priority"": 3}, ""frequency"": 1}},
-		""pause_menu"": {""interstitials"": {""admob"": {""showtimes"": 1, ""priority"": 1}, ""frequency"": 2}},
-		""become_active"": {""banners"": {}},
+		""playhaven"": {""showtimes"": 1, ""priority"": 3}, ""frequency"": 1, ""use_showtimes"": false}},
+		""pause_menu"": {""interstitials"": {""admob"": {""showtimes"": 1, ""priority"": 1}, ""frequency"": 2, ""use_showtimes"": false}},
+		""become_active"": {""banners"": {""frequency"": 1, ""use_showtimes"": false}},
 		""video"": {""chartboost"": {""showtimes"": 1, ""priority"": 1}, ""heyzap"": {""showtimes"": 1, ""priority"": 2},
 		""tapjoy"": {""showtimes"": 1, ""priority"": 3}, ""unityads"": {""showtimes"": 1, ""priority"": 4},
-		""vungle"": {""showtimes"": 1, ""priority"": 5}, ""adcolony"": {""showtimes"": 1, ""priority"": 6}}}";
+		""vungle"": {""showtimes"": 1, ""priority"": 5}, ""adcolony"": {""showtimes"": 1, ""priority"": 6}, ""use_showtimes"": false}}";
 
 	[Fact]
 	public void AdConfigRanksServedNetworksOrFallsBack() {
@@ -22,7 +25,7 @@ public class AdsTests {
 		Assert.Equal("heyzap", AdsController.main_menu.getNextAd("chartboost"));
 		Assert.Equal("playhaven", AdsController.main_menu.getNextAd("heyzap"));
 		Assert.Equal("", AdsController.main_menu.getNextAd("playhaven"));
-		// A placement, its "interstitials" or its "banners" missing: admob.
+		// A placement, its "interstitials" or its "banners" missing: admob. A network missing is left out.
 		Assert.Equal("admob", AdsController.game_over.GetAd());
 		Assert.Equal("admob", AdsController.main_menu_banner.GetAd());
 		Assert.Equal("admob", AdsController.become_active.GetAd());
@@ -33,6 +36,17 @@ public class AdsTests {
 		Assert.Equal("admob", AdsController.game_over.GetAd());
 		Assert.True(AdsController.instance.ShowVideo());
 		Assert.Contains("Chartboost: showRewardedVideo", Game.Log);
+
+		// A server that never answers: the backup ads after 10 s, and level 1 loads once.
+		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		IWebProxy proxy = HttpClient.DefaultProxy;
+		HttpClient.DefaultProxy = new WebProxy("http://" + silent.LocalEndpoint);
+		Game.Start(Ranked);
+		HttpClient.DefaultProxy = proxy;
+		silent.Stop();
+		Assert.Equal(1, Game.Count("Application: LoadLevel 1"));
+		Assert.Equal("admob", AdsController.main_menu.GetAd());
 	}
 
 	[Fact]
@@ -77,7 +91,7 @@ public class AdsTests {
 
 	[Fact]
 	public void BannerIsCreatedOnceAndDestroyedOnHideAndLevelLoad() {
-		Game.Start("{}");
+		Game.Start(Ranked);
 		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
 		AdsController.instance.ShowBanner(AdsController.main_menu_banner);
 		Assert.Equal(1, Game.Count("AdMob: createBanner"));
@@ -93,7 +107,7 @@ public class AdsTests {
 
 	[Fact]
 	public void NetworksAndAnalyticsStartWithTheirAndroidKeys() {
-		Game.Start("{}");
+		Game.Start(Ranked);
 		foreach(string start in new[] { "Flurry: onStartSession YOUR_FLURRY_ANDROID_KEY", "HeyZap: start YOUR_HEYZAP_PUBLISHER_ID",
 			"AdColony: Configure 1.0 YOUR_ADCOLONY_ANDROID_APP_ID YOUR_ADCOLONY_ANDROID_ZONE_ID",
 			"Chartboost: init YOUR_CHARTBOOST_ANDROID_ID YOUR_CHARTBOOST_ANDROID_SIGNATURE",

@@ -35,9 +35,10 @@ public class SceneTests {
 		rotor.AddComponent<RotateRottotor>().rotateAroundY = true;
 		rotor.SetActive(true);
 		Engine.Frame(0.02f);
+		// rotationSpeed degrees a second: 3 degrees in a frame of 0.02 s.
 		Vector3 up = rotor.transform.rotation * Vector3.up;
 		Assert.True(Vector3.Distance(up, Vector3.up) < 1e-4f);
-		Assert.True(Vector3.Distance(rotor.transform.forward, Vector3.forward) > 1);
+		Assert.Equal(System.Math.Sin(3 * System.Math.PI / 180), rotor.transform.forward.x, 4);
 	}
 
 	[Fact]
@@ -53,6 +54,17 @@ public class SceneTests {
 		Assert.False(rateUs.gameObject.activeSelf);
 		RateUs.ShowRateDialog();
 		Assert.False(rateUs.gameObject.activeSelf);
+
+		// On iOS, Yes opens the iTunes page.
+		Game.Reset();
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		rateUs = Example.RateDialog();
+		rateUs.iTunesAppID = "123";
+		rateUs.Show();
+		rateUs.StarFourPressed();
+		DialogManager.Instance.Select(true);
+		Application.platform = RuntimePlatform.Android;
+		Assert.Contains("Application: OpenURL itms-apps://itunes.apple.com/", Game.Log);
 
 		// A show asked for before the dialog exists opens it when it is created.
 		Game.Reset();
