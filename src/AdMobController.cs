@@ -23,7 +23,7 @@ public class AdMobController : SingletonBehaviour<AdMobController>
 
     public void ShowAd()
     {
-        if (SingletonBehaviour<GameManager>.instance.removeAds)
+        if (GameManager.instance.removeAds)
         {
             return;
         }
@@ -33,7 +33,7 @@ public class AdMobController : SingletonBehaviour<AdMobController>
 
     public void ShowBanner()
     {
-        if (SingletonBehaviour<GameManager>.instance.removeAds)
+        if (GameManager.instance.removeAds)
         {
             return;
         }
@@ -47,7 +47,7 @@ public class AdMobController : SingletonBehaviour<AdMobController>
 
     public void HideBanner()
     {
-        if (SingletonBehaviour<GameManager>.instance.removeAds)
+        if (GameManager.instance.removeAds)
         {
             return;
         }

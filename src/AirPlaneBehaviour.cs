@@ -26,7 +26,7 @@ public class AirPlaneBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(nodeIdx < SingletonBehaviour<AirPlaneManager>.instance.totalNodes)
+		if(nodeIdx < AirPlaneManager.instance.totalNodes)
 		{
 			// A node counts as reached within 2 units; a larger speed may need a larger radius.
 			if(Vector3.Distance(transform.position, currentNode) < 2.0f)
