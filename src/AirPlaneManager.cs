@@ -83,10 +83,8 @@ public class AirPlaneManager : SingletonBehaviour<AirPlaneManager> {
 		// Draws only the latest path, which each spawn overwrites.
 		if(Application.isPlaying && path != null){
 			Gizmos.color = Color.red;
-			int index = 0;
 			foreach(Vector3 point in path){
 				Gizmos.DrawWireSphere(point, 0.5f);
-				index++;
 			}
 		}
 	}

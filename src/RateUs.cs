@@ -22,7 +22,6 @@ public class RateUs : MonoBehaviour {
 
 	void Awake(){
 
-		instance = null;
 		instance = this;
 		StarsBG = transform.FindChild ("StarsBG");
 		MailBG = transform.FindChild ("MailBG");
@@ -156,7 +155,7 @@ public class RateUs : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// If you are colose the dialog on your own you need to call this function
+	/// If you close the dialog on your own you need to call this function
 	/// </summary>
 	/// <param name="Rated">If set to <c>true</c> this user rated the game.</param>
 	public static void SetIsRated(bool Rated = true){
@@ -203,7 +202,7 @@ public class RateUs : MonoBehaviour {
 	float GetIOSVersion(){
 
 		float result = -1;
-		string osVersion = UnityEngine.SystemInfo.operatingSystem;
+		string osVersion = SystemInfo.operatingSystem;
 		osVersion = osVersion.Replace("iPhone OS ", string.Empty);
 		// Only the major version is parsed, so "10.2" yields 10; if parsing fails the result is 0.
 		float.TryParse(osVersion.Split('.')[0], out result);
