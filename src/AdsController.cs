@@ -312,11 +312,11 @@ public class AdsController : MonoBehaviour {
 			return;
 		}
 		
-		JSONObject interstitial = j.GetField(placement.name).GetField ("banners");
-		decodeAd ("admob", interstitial, placement);
+		JSONObject banners = j.GetField(placement.name).GetField ("banners");
+		decodeAd ("admob", banners, placement);
 		
-		placement.frequency = (int) interstitial.GetField ("frequency").n;
-		placement.use_showtimes = interstitial.GetField ("use_showtimes").b;
+		placement.frequency = (int) banners.GetField ("frequency").n;
+		placement.use_showtimes = banners.GetField ("use_showtimes").b;
 		placement.SortAds();
 	}
 	

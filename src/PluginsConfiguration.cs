@@ -158,7 +158,7 @@ public class PluginsConfiguration {
 	/// <summary>
 	/// Each Chartboost id pairs with the signature of the same platform.
 	/// </summary>
-	public static readonly string chartboostIOSSiganture = "YOUR_CHARTBOOST_IOS_SIGNATURE";
+	public static readonly string chartboostIOSSignature = "YOUR_CHARTBOOST_IOS_SIGNATURE";
 	
 	public static readonly string chartboostAndroidId = "YOUR_CHARTBOOST_ANDROID_ID";
 	public static readonly string chartboostAndroidSignature = "YOUR_CHARTBOOST_ANDROID_SIGNATURE";
